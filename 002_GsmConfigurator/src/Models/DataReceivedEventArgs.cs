@@ -1,0 +1,17 @@
+using System;
+
+namespace GsmConfigurator.Models
+{
+    /// <summary>
+    /// Carries one reply line from the modem to subscribers of MeterLayer.DataReceived.
+    /// </summary>
+    class DataReceivedEventArgs : EventArgs
+    {
+        public string Data { get; }
+
+        public DataReceivedEventArgs(string data)
+        {
+            this.Data = data;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using ReactiveUI;
+
+namespace GsmConfigurator.ViewModels
+{
+    /// <summary>
+    /// Common base for the page view models, so RaiseAndSetIfChanged notifies the view.
+    /// </summary>
+    public class ViewModelBase : ReactiveObject
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace GsmConfigurator.Views;
+
+public partial class G4PageFourView : UserControl
+{
+    public G4PageFourView()
+    {
+        // Loads the paired XAML; compiled bindings expect a GsmConfiguratorVM DataContext.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,16 @@
+using Avalonia.Controls;
+
+namespace GsmConfigurator.Views
+{
+    /// <summary>
+    /// Code-behind for G7PageFourView.axaml
+    /// </summary>
+    public partial class G7PageFourView : global::Avalonia.Controls.UserControl
+    {
+        public G7PageFourView()
+        {
+            // Builds the controls from the XAML; without it the view stays empty.
+            InitializeComponent(true);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+
+namespace GsmConfigurator.Views;
+
+public partial class G7PageSixView : UserControl
+{
+    /// <summary>
+    /// Bindings in the AXAML expect a G7ViewModel as DataContext.
+    /// </summary>
+    public G7PageSixView()
+    {
+        InitializeComponent();
+    }
+}

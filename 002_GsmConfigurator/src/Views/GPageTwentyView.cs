@@ -1,0 +1,14 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace GsmConfigurator.Views
+{
+    public partial class GPageTwentyView : UserControl
+    {
+        public GPageTwentyView()
+        {
+            // Loads the AXAML markup; without it the page shows no controls.
+            InitializeComponent();
+        }
+    }
+}
