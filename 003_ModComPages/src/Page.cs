@@ -35,6 +35,18 @@ namespace ModCom.Pages
 
         public int ResponseNumber { get; protected set; }
         public int RequestNumber { get; protected set; }
+        public ModemType ModemType { get; }
+
+        /// <summary>
+        /// The page's fields by property name.
+        /// </summary>
+        public PageData Data { get; }
+
+        protected Page(ModemType modemType)
+        {
+            ModemType = modemType;
+            Data = new PageData(this);
+        }
 
         /// <summary>
         /// The request for a page carries the next number up, so asking for page 0 sends "###!1!".
@@ -44,11 +56,33 @@ namespace ModCom.Pages
         public static bool IsPage(string data) => _pageRegex.IsMatch(data);
 
         /// <summary>
+        /// Gives the typed page of a reply line for this modem type; a line that is not a page, or
+        /// that GetPage rejects, gives false.
+        /// </summary>
+        public static bool TryParse(string data, ModemType modemType, out Page page)
+        {
+            page = null;
+            if (!IsPage(data))
+                return false;
+
+            try
+            {
+                page = GetPage(data, modemType);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Builds the typed page from one reply line. Trailing separators and line breaks are
         /// trimmed first, so a line ending "...!value!\r\n" gives no empty last field. Both the
-        /// even and the odd number of a pair parse to the same page type.
+        /// even and the odd number of a pair parse to the same page type. Page six follows the
+        /// modem type.
         /// </summary>
-        public static Page GetPage(string config)
+        public static Page GetPage(string config, ModemType modemType = ModemType.G3)
         {
             // Index 0 holds the prefix and index 1 the page number; settings start at index 2. A
             // line with no separator makes data[1] throw IndexOutOfRangeException rather than
@@ -77,7 +111,7 @@ namespace ModCom.Pages
                         if (parsedData[11] == "")
                             parsedData[11] = null;
 
-                        PageZero page = new PageZero
+                        PageZero page = new PageZero(modemType)
                         {
                             WorkMode = parsedData[2] ?? "",
                             DataChannel = parsedData[3] ?? "",
@@ -116,7 +150,7 @@ namespace ModCom.Pages
                         if (parsedData[3] == "")
                             parsedData[3] = null;
 
-                        PageTwo page = new PageTwo
+                        PageTwo page = new PageTwo(modemType)
                         {
                             InterfaceMode = parsedData[2] ?? "",
                             MeterBaudRate = parsedData[3]?.Split(INNER_SEPARATOR)[0] ?? "",
@@ -144,7 +178,7 @@ namespace ModCom.Pages
 
                         Array.Copy(data, parsedData, data.Length);
 
-                        PageFour page = new PageFour
+                        PageFour page = new PageFour(modemType)
                         {
                             OsVersion = parsedData[2] ?? "",
                             Imei = parsedData[3] ?? "",
@@ -160,17 +194,27 @@ namespace ModCom.Pages
 
                         Array.Copy(data, parsedData, data.Length);
 
-                        PageSix page = new PageSix
+                        PageSix page = new PageSix(modemType)
                         {
                             RequestDelay = parsedData[2] ?? "",
                             AnswerTimeout = parsedData[3] ?? "",
                             AnswerDelay = parsedData[4] ?? "",
                             GprsActivationNumber = parsedData[5] ?? "",
-                            PinCode = parsedData[6] ?? "",
-                            MqttIpAddress = parsedData[7] ?? "",
-                            MqttPort = parsedData[8] ?? "",
-                            MqttTopic = parsedData[9] ?? ""
+                            PinCode = parsedData[6] ?? ""
                         };
+                        // G3 carries the MQTT server after the PIN code, G4 and G7 the network
+                        // priority and status.
+                        if (modemType == ModemType.G3)
+                        {
+                            page.MqttIpAddress = parsedData[7] ?? "";
+                            page.MqttPort = parsedData[8] ?? "";
+                            page.MqttTopic = parsedData[9] ?? "";
+                        }
+                        else
+                        {
+                            page.NetworkPriority = parsedData[7] ?? "";
+                            page.NetworkStatus = parsedData[8] ?? "";
+                        }
                         return page;
                     }
 
@@ -181,7 +225,7 @@ namespace ModCom.Pages
 
                         Array.Copy(data, parsedData, data.Length);
 
-                        PageEight page = new PageEight
+                        PageEight page = new PageEight(modemType)
                         {
                             AuthType = parsedData[2] ?? "",
                             ReserveMode = parsedData[3] ?? "",
@@ -210,7 +254,7 @@ namespace ModCom.Pages
 
                         Array.Copy(data, parsedData, data.Length);
 
-                        PageTen page = new PageTen
+                        PageTen page = new PageTen(modemType)
                         {
                             AdminPassword = parsedData[2] ?? "",
                             UserPassword = parsedData[3] ?? ""
@@ -235,7 +279,7 @@ namespace ModCom.Pages
 
                         // On the wire each slot is login, password, APN in that order, for slots 2
                         // to 6, followed by the current APN.
-                        return new PageTwelve
+                        return new PageTwelve(modemType)
                         {
                             ApnLogin2 = parsedData[2] ?? "",
                             ApnPassword2 = parsedData[3] ?? "",
@@ -263,7 +307,7 @@ namespace ModCom.Pages
 
                         Array.Copy(data, parsedData, data.Length);
 
-                        PageTwenty page = new PageTwenty
+                        PageTwenty page = new PageTwenty(modemType)
                         {
                             SerialNumber = parsedData[2] ?? "",
                             Model = parsedData[3] ?? ""

@@ -19,7 +19,7 @@ namespace ModCom.Pages
         public string Port5 { get; set; } = "";
         public string CurrentConnections { get; set; } = "";
 
-        public PageEight()
+        public PageEight(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 8;
             RequestNumber = 9;

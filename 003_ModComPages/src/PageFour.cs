@@ -11,7 +11,7 @@ namespace ModCom.Pages
         public string Imei { get; set; } = "";
         public string WatchDogTimeout { get; set; } = "";
 
-        public PageFour()
+        public PageFour(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 4;
             RequestNumber = 5;

@@ -3,7 +3,8 @@ using System.Text;
 namespace ModCom.Pages
 {
     /// <summary>
-    /// Request timing, GPRS activation number, PIN code and MQTT server settings.
+    /// Request timing, GPRS activation number, PIN code, then the MQTT server settings on G3 or the
+    /// network priority and status on G4 and G7.
     /// </summary>
     public class PageSix : Page
     {
@@ -15,8 +16,10 @@ namespace ModCom.Pages
         public string MqttIpAddress { get; set; } = "";
         public string MqttPort { get; set; } = "";
         public string MqttTopic { get; set; } = "";
+        public string NetworkPriority { get; set; } = "";
+        public string NetworkStatus { get; set; } = "";
 
-        public PageSix() 
+        public PageSix(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 6;
             RequestNumber = 7;
@@ -24,7 +27,7 @@ namespace ModCom.Pages
 
         /// <summary>
         /// Fields are written in the same order GetPage reads them, so that a page read back equals
-        /// the one written.
+        /// the one written. The network status is only reported by the modem and is not written.
         /// </summary>
         public override string ToString()
         {
@@ -43,6 +46,12 @@ namespace ModCom.Pages
             sb.Append(SEPARATOR);
             sb.Append(PinCode);
             sb.Append(SEPARATOR);
+            if (ModemType != ModemType.G3)
+            {
+                sb.Append(NetworkPriority);
+                sb.Append(SEPARATOR);
+                return sb.ToString();
+            }
             sb.Append(MqttIpAddress);
             sb.Append(SEPARATOR);
             sb.Append(MqttPort);

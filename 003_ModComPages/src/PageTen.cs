@@ -13,7 +13,7 @@ namespace ModCom.Pages
         public string AllowedSim2 { get; set; } = "";
         public string AllowedSim3 { get; set; } = "";
 
-        public PageTen()
+        public PageTen(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 10;
             RequestNumber = 11;

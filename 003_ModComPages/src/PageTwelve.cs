@@ -25,7 +25,7 @@ namespace ModCom.Pages
         public string ApnPassword6 { get; set; } = "";
         public string CurrentApn { get; set; } = "";
 
-        public PageTwelve()
+        public PageTwelve(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 12;
             RequestNumber = 13;

@@ -10,7 +10,7 @@ namespace ModCom.Pages
         public string SerialNumber { get; set; } = "";
         public string Model { get; set; } = "";
 
-        public PageTwenty()
+        public PageTwenty(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 20;
             RequestNumber = 21;

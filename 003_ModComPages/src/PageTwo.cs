@@ -24,7 +24,7 @@ namespace ModCom.Pages
         public string ActivePacketNumRetries { get; set; } = "";
         public string ActivePacketRetryDelay { get; set; } = "";
 
-        public PageTwo()
+        public PageTwo(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 2;
             RequestNumber = 3;

@@ -23,7 +23,7 @@ namespace ModCom.Pages
         public string Iccid { get; set; } = "";
         public string SoftwareVersion { get; set; } = "";
 
-        public PageZero()
+        public PageZero(ModemType modemType) : base(modemType)
         {
             ResponseNumber = 0;
             RequestNumber = 1;

@@ -1,5 +1,5 @@
 using Syretec.Meter;
-using ModCom2;
+using ModCom;
 using Newtonsoft.Json;
 using ReactiveUI;
 using System.Collections.Generic;
@@ -36,9 +36,9 @@ public class AppSettingsViewModel : ViewModelBase
         // label would throw here in the constructor.
         ModemTypes = new Dictionary<string, ModemType>
         {
-            { "G (до 2025 г.)", ModCom2.ModemType.G },
-            { "G4", ModCom2.ModemType.G4 },
-            { "G7 / G (после 2025 г.)", ModCom2.ModemType.G7 }
+            { "G (до 2025 г.)", ModCom.ModemType.G3 },
+            { "G4", ModCom.ModemType.G4 },
+            { "G7 / G (после 2025 г.)", ModCom.ModemType.G7 }
         };
 
         // Labels match the enum member names one to one.

@@ -13,8 +13,8 @@ using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Platform.Storage;
 using GsmConfigurator.Models;
 using Syretec.Meter;
-using ModCom2;
-using ModCom2.Pages;
+using ModCom;
+using ModCom.Pages;
 using MsBox.Avalonia;
 using ReactiveUI;
 

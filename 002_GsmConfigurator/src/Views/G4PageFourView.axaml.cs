@@ -7,7 +7,7 @@ public partial class G4PageFourView : UserControl
 {
     public G4PageFourView()
     {
-        // Loads the paired XAML; compiled bindings expect a GsmConfiguratorVM DataContext.
+        // Loads the paired XAML; compiled bindings expect a G4PageFourViewModel DataContext.
         InitializeComponent();
     }
 }

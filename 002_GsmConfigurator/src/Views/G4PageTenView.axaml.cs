@@ -5,7 +5,6 @@ using Avalonia.Threading;
 using MsBox.Avalonia;
 using MsBox.Avalonia.Enums;
 using GsmConfigurator.Models;
-using GsmConfigurator.Models.ModemG4;
 using Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings;
 using Avalonia.Data;
 using Avalonia;

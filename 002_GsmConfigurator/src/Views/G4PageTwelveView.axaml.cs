@@ -8,7 +8,7 @@ namespace GsmConfigurator.Views
     /// <summary>
     /// The markup binds against G4PageTwelveViewModel, so DataContext should be one.
     /// </summary>
-    public class G4PageTwelveView : UserControl
+    public partial class G4PageTwelveView : UserControl
     {
         public G4PageTwelveView()
         {
@@ -16,13 +16,5 @@ namespace GsmConfigurator.Views
             InitializeComponent();
         }
 
-
-        [global::System.CodeDom.Compiler.GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0")]
-        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true) {
-            if (loadXaml) {
-                global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
-            }
-        }
     }
 }

@@ -7,7 +7,7 @@ namespace GsmConfigurator.Views;
 public partial class G7PageSixView : UserControl
 {
     /// <summary>
-    /// Bindings in the AXAML expect a G7ViewModel as DataContext.
+    /// Bindings in the AXAML expect a G7PageSixViewModel as DataContext.
     /// </summary>
     public G7PageSixView()
     {

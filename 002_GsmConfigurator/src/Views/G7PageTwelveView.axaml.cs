@@ -6,7 +6,7 @@ namespace GsmConfigurator.Views
     {
         public G7PageTwelveView()
         {
-            // Loads the layout, whose bindings expect a G7ViewModel DataContext.
+            // Loads the layout, whose bindings expect a G7PageTwelveViewModel DataContext.
             InitializeComponent();
         }
     }

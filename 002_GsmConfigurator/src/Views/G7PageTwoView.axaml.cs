@@ -7,7 +7,7 @@ namespace GsmConfigurator.Views;
 public partial class G7PageTwoView : UserControl
 {
     /// <summary>
-    /// Bindings compile against G7ViewModel, so the DataContext must be one.
+    /// Bindings compile against G7PageTwoViewModel, so the DataContext must be one.
     /// </summary>
     public G7PageTwoView()
     {

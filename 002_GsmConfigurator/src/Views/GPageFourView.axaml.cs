@@ -1,6 +1,6 @@
 using Avalonia.Controls;
 using Avalonia.Interactivity;
-using GsmConfigurator.ViewModels.G;
+using GsmConfigurator.ViewModels;
 
 namespace GsmConfigurator.Views;
 

@@ -5,7 +5,7 @@ namespace GsmConfigurator.Views;
 public partial class GPageTwelveView : UserControl
 {
     /// <summary>
-    /// DataContext must provide APN2-APN6 Name/Login/Password and ActiveAPN.
+    /// DataContext must provide Apn2-Apn6 with ApnLogin2-6 and ApnPassword2-6, and CurrentApn.
     /// </summary>
     public GPageTwelveView()
     {

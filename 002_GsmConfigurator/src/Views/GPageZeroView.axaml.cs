@@ -2,7 +2,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Avalonia.Media;
-using GsmConfigurator.ViewModels.G;
+using GsmConfigurator.ViewModels;
 using System.Reactive.Subjects;
 using Avalonia.Threading;
 using System.Net.Sockets;

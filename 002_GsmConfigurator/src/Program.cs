@@ -1,0 +1,16 @@
+using Avalonia;
+using ReactiveUI.Avalonia;
+
+namespace GsmConfigurator;
+
+class Program
+{
+    [STAThread]
+    public static void Main(string[] args) => BuildAvaloniaApp()
+        .StartWithClassicDesktopLifetime(args);
+
+    public static AppBuilder BuildAvaloniaApp()
+        => AppBuilder.Configure<App>()
+            .UsePlatformDetect()
+            .UseReactiveUI(_ => { });
+}
