@@ -48,7 +48,8 @@ public class AppSettingsViewModel : ViewModelBase
             { "P1", SpodesUartType.P1 },
             { "P2", SpodesUartType.P2 },
             { "P3", SpodesUartType.P3 },
-            { "P4", SpodesUartType.P4 }
+            { "P4", SpodesUartType.P4 },
+            { "CPC_115200", SpodesUartType.CPC_115200 }
         };
     }
 
