@@ -1,7 +1,7 @@
 namespace ModCom
 {
     /// <summary>
-    /// Modem generations; page six and the pages after it differ between them.
+    /// Modem generations; the fields of page six differ between them.
     /// </summary>
     public enum ModemType
     {
