@@ -20,15 +20,16 @@ namespace Syretec.Meter.Protocols
                 nameof(NativeInterface.SpodesCreate));
         }
 
-        public string ReadSerialNumber()
+        /// <summary>
+        /// Only a present meter answers this read; the number itself is not needed.
+        /// </summary>
+        public void ReadSerialNumber()
         {
             IntPtr buffer = Marshal.AllocHGlobal(SERIAL_SIZE);
             try
             {
-                Marshal.WriteByte(buffer, 0);
                 MeterProtocolException.ThrowIfFailed(NativeInterface.SpodesReadSerialNumber(this._index, buffer, SERIAL_SIZE),
                     nameof(NativeInterface.SpodesReadSerialNumber));
-                return Marshal.PtrToStringAnsi(buffer);
             }
             finally
             {
