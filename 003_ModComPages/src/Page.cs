@@ -77,8 +77,9 @@ namespace ModCom.Pages
         }
 
         /// <summary>
-        /// Builds the typed page from one reply line. Trailing separators and line breaks are
-        /// trimmed first, so a line ending "...!value!\r\n" gives no empty last field. Both the
+        /// Builds the typed page from one reply line. Line breaks and the one closing separator
+        /// are trimmed first, so a line ending "...!value!\r\n" gives no empty last field, while
+        /// one ending "...!value!!" keeps its empty last field in place. Both the
         /// even and the odd number of a pair parse to the same page type. Page six follows the
         /// modem type.
         /// </summary>
@@ -87,7 +88,8 @@ namespace ModCom.Pages
             // Index 0 holds the prefix and index 1 the page number; settings start at index 2. A
             // line with no separator makes data[1] throw IndexOutOfRangeException rather than
             // PageException.
-            string[] data = config.TrimEnd(new[] { SEPARATOR, '\n', '\r' }).Split(SEPARATOR);
+            string line = config.TrimEnd(new[] { '\n', '\r' });
+            string[] data = (line.EndsWith(SEPARATOR) ? line.Remove(line.Length - 1) : line).Split(SEPARATOR);
 
             if (!int.TryParse(data[1], out int pageNumber))
             {

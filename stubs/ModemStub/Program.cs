@@ -80,7 +80,7 @@ class Modem
         _password = password;
         foreach (var line in File.ReadAllLines(pagesFile).Where(l => l.StartsWith("###!")))
         {
-            var parts = line.TrimEnd('!').Split('!');
+            var parts = line.Remove(line.LastIndexOf('!')).Split('!');
             _pages[int.Parse(parts[1])] = parts.Skip(2).ToList();
         }
     }

@@ -96,6 +96,19 @@ public class MainWindowViewModelTests
     }
 
     [Fact]
+    public async Task Rs485WithoutAModemTypeIsRefused()
+    {
+        using var modem = new PtyPeer();
+        var vm = new MainWindowViewModel();
+        vm.Settings.ConnTabIndex = 1;
+        vm.Settings.Rs485Serial = modem.Path;
+
+        // The refusal goes to a message box, which throws here for want of a window.
+        await Assert.ThrowsAnyAsync<Exception>(() => Run(vm.ConnectCommand));
+        Assert.Equal(("Отключено", false), (vm.LeftStripText, vm.IsConnected));
+    }
+
+    [Fact]
     public async Task IrdaSwitchesTheMeterToTransparentModeAndReadsPageTwenty()
     {
         using var modem = new PtyPeer();
@@ -124,14 +137,7 @@ public class MainWindowViewModelTests
         vm.Settings.PhoneNumber = "+7 (912) 345-67-89";
 
         var connect = Run(vm.ConnectCommand);
-        modem.WaitFor("ATE1\r");
-        modem.Send("ATE1\r\r\nOK\r\n");
-        modem.WaitFor("AT+CMGF=1\r");
-        modem.Send("\r\nOK\r\n");
-        modem.WaitFor("AT+CPMS=\"SM\"\r");
-        modem.Send("\r\n+CPMS: 0,30,0,30,0,30\r\n\r\nOK\r\n");
-        modem.WaitFor("AT+CMGD=1,4\r");
-        modem.Send("\r\nOK\r\n");
+        modem.AnswerSmsConnect();
         await connect;
         Assert.Equal("89123456789", vm.Settings.PhoneNumber);
 

@@ -21,6 +21,9 @@ public class PageTests
     [InlineData(ModemType.G4, "###!8!1!0!192.0.2.2!5002!", "IpAddress3", "", "###!9!1!0!192.0.2.2!5002!!!!!!!")]
     [InlineData(ModemType.G4, "###!10!admin!user!+7901!+7902!+7903!", "AllowedSim3", "+7903", "###!11!admin!user!+7901!+7902!+7903!")]
     [InlineData(ModemType.G4, "###!10!admin!user!", "AllowedSim1", "", "###!11!admin!user!!!!")]
+    [InlineData(ModemType.G4, "###!10!admin!user!+7901!+7902!!", "AllowedSim1", "+7901", "###!11!admin!user!+7901!+7902!!")]
+    [InlineData(ModemType.G4, "###!0!21!1!192.0.2.10!5000!5!1001!gdata!gpass!internet!60,30!23!8970101!!\r\n",
+        "Iccid", "8970101", "###!1!21!1!192.0.2.10!5000!5!1001!gdata!gpass!internet!60,30!")]
     [InlineData(ModemType.G4, "###!12!l2!p2!a2!l3!p3!a3!l4!p4!a4!l5!p5!a5!l6!p6!a6!internet!",
         "CurrentApn", "internet", "###!13!l2!p2!a2!l3!p3!a3!l4!p4!a4!l5!p5!a5!l6!p6!a6!")]
     [InlineData(ModemType.G7, "###!20!SN000456!G7!", "Model", "G7", "###!21!SN000456!G7!")]

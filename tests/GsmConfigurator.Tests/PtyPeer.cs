@@ -90,6 +90,22 @@ sealed class PtyPeer : IDisposable
         _master.Flush();
     }
 
+    /// <summary>
+    /// Answers what SmsLayer.Connect asks of the GSM modem: echo on, text mode, and the SIM as
+    /// message storage, emptied.
+    /// </summary>
+    public void AnswerSmsConnect()
+    {
+        WaitFor("ATE1\r");
+        Send("ATE1\r\r\nOK\r\n");
+        WaitFor("AT+CMGF=1\r");
+        Send("\r\nOK\r\n");
+        WaitFor("AT+CPMS=\"SM\"\r");
+        Send("\r\n+CPMS: 0,30,0,30,0,30\r\n\r\nOK\r\n");
+        WaitFor("AT+CMGD=1,4\r");
+        Send("\r\nOK\r\n");
+    }
+
     public void Dispose()
     {
         _disposed = true;

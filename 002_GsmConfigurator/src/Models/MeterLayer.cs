@@ -100,7 +100,9 @@ namespace GsmConfigurator.Models
             this._serialPort.DataReceived += this.SerialPort_DataReceived;
 
             // The pinger starts only after the port is open, since SendData writes to it and
-            // restarts _timeoutTimer.
+            // restarts _timeoutTimer, which is started here so a command sent as soon as Connect
+            // returns finds it.
+            this._timeoutTimer = Stopwatch.StartNew();
             Task.Factory.StartNew(this.RunPinger);
         }
 
@@ -131,7 +133,6 @@ namespace GsmConfigurator.Models
         /// </summary>
         private void RunPinger()
         {
-            this._timeoutTimer = Stopwatch.StartNew();
             while (!this._isTerminated)
             {
                 if (this._timeoutTimer.ElapsedMilliseconds >= PING_TIME)

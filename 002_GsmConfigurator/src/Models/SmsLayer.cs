@@ -69,7 +69,15 @@ class SmsLayer : ITransportLayer, IDisposable
             // With NUM_TRIES = 4 the command is sent at most 5 times; the sixth pass throws.
             if (tryesCount++ > NUM_TRIES)
                 throw new Exception("[ОШИБКА] превышено количество попыток выполнения очистки памяти");
-            answer = ExecuteModemCommand("AT+CPMS=\"SM\"\r");
+            try
+            {
+                answer = ExecuteModemCommand("AT+CPMS=\"SM\"\r");
+            }
+            catch (TransportLayerException e) when (e.Message.Contains("ERROR"))
+            {
+                // An ERROR reply is tried again; a timeout still ends Connect.
+                answer = e.Message;
+            }
         } while (answer.Contains("ERROR"));
 
         //очищаем СИМ-карту
@@ -80,10 +88,10 @@ class SmsLayer : ITransportLayer, IDisposable
         }
         catch
         {
-            // Runs on any failure of the bulk delete, including a timeout. The third
-            // comma-separated field of the CPMS reply gives the number of slots, each of which is
-            // deleted in turn.
-            int maxCells = int.Parse(al[2]); //максимальный размер памяти SIM-карты
+            // Runs on any failure of the bulk delete, including a timeout. The second
+            // comma-separated field of the CPMS reply (used,total,...) gives the number of slots,
+            // each of which is deleted in turn.
+            int maxCells = int.Parse(al[1]); //максимальный размер памяти SIM-карты
             for (int i = 1; i <= maxCells; i++)
                 ExecuteModemCommand("AT+CMGD=" + i + "\r");
         }
@@ -95,13 +103,18 @@ class SmsLayer : ITransportLayer, IDisposable
         {
             _smsLock = true;
 
-            // The modem answers with the ">" prompt before it accepts the message body.
-            ExecuteModemCommand("AT+CMGS=\"" + _phoneNumber + "\"\r", ">");
-            // Character 26 (Ctrl+Z) ends the message text, and the modem replies OK once the
-            // message is sent.
-            ExecuteModemCommand(data + char.ConvertFromUtf32(26), "OK");
-
-            _smsLock = false;
+            try
+            {
+                // The modem answers with the ">" prompt before it accepts the message body.
+                ExecuteModemCommand("AT+CMGS=\"" + _phoneNumber + "\"\r", ">");
+                // Character 26 (Ctrl+Z) ends the message text, and the modem replies OK once the
+                // message is sent.
+                ExecuteModemCommand(data + char.ConvertFromUtf32(26), "OK");
+            }
+            finally
+            {
+                _smsLock = false;
+            }
         }
     }
 
@@ -165,20 +178,27 @@ class SmsLayer : ITransportLayer, IDisposable
                     continue;
                 }
 
-                string[] s = answer.Split(new[] { ' ', ',', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-
-                //запоминаем число уже имеющихся сообщений
-                int len = int.Parse(s[9]);
-                if (len > 0)
+                try
                 {
-                    answer = ExecuteModemCommand("AT+CMGR=" + len + "\r");
-                    // With echo on, line 0 is the echoed command and line 1 the message header, so
-                    // s[2] is the first line of text.
-                    s = answer.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                    ExecuteModemCommand("AT+CMGD=" + len + "\r"); //и сразу удаляем сообщение
+                    string[] s = answer.Split(new[] { ' ', ',', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
-                    //обработка принятого сообщения
-                    DataReceived?.Invoke(this, new DataReceivedEventArgs(s[2]));
+                    //запоминаем число уже имеющихся сообщений
+                    int len = int.Parse(s[9]);
+                    if (len > 0)
+                    {
+                        answer = ExecuteModemCommand("AT+CMGR=" + len + "\r");
+                        // With echo on, line 0 is the echoed command and line 1 the message
+                        // header, so s[2] is the first line of text.
+                        s = answer.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                        ExecuteModemCommand("AT+CMGD=" + len + "\r"); //и сразу удаляем сообщение
+
+                        //обработка принятого сообщения
+                        DataReceived?.Invoke(this, new DataReceivedEventArgs(s[2]));
+                    }
+                }
+                catch
+                {
+                    // A failed read or delete, or a reply too short to parse, is skipped too.
                 }
             }
         }

@@ -220,6 +220,13 @@ namespace GsmConfigurator.ViewModels
                 SetGuiState(GuiState.Connecting);
                 try
                 {
+                    // Every link needs the modem type, since the replies are parsed by it.
+                    if (Settings.ModemType is null)
+                    {
+                        throw new TransportLayerException(
+                            "Не выбран тип модема");
+                    }
+
                     // Подключаем определенный транспортный уровень в зависимости от выбранного таба
                     switch (Settings.ConnTabIndex)
                     {
@@ -228,12 +235,6 @@ namespace GsmConfigurator.ViewModels
                             {
                                 throw new TransportLayerException(
                                     "Не выбран COM-порт");
-                            }
-
-                            if (Settings.ModemType is null)
-                            {
-                                throw new TransportLayerException(
-                                    "Не выбран тип модема");
                             }
 
                             // The meter password may be empty, or exactly 6 or 16 characters; any
@@ -428,8 +429,8 @@ namespace GsmConfigurator.ViewModels
             // unparsed or foreign replies still show up in the log.
             LogData += DateTime.Now.ToString("HH:mm:ss.fff <-- ") + e.Data + Environment.NewLine;
 
-            // The modem type cast throws when no type is chosen; TryParse is expected to reject
-            // lines that are not page replies, which are then only logged.
+            // Connect refuses a link with no modem type chosen, so the cast holds; TryParse is
+            // expected to reject lines that are not page replies, which are then only logged.
             if (Page.TryParse(e.Data, (ModemType)Settings.ModemType!, out var page))
             {
                 UpdateVmFromPage(page);
@@ -1078,10 +1079,9 @@ namespace GsmConfigurator.ViewModels
                     // A cancelled dialog returns no files and leaves the settings unchanged.
                     if (files.Count == 1)
                     {
-                        // AbsolutePath of the file URI is used as a local path; names with
-                        // characters that the URI escapes, such as spaces, may not resolve as
-                        // written.
-                        var text = File.ReadAllLines(files[0].Path.AbsolutePath);
+                        // LocalPath of the file URI unescapes it, so names with spaces or
+                        // non-ASCII letters resolve as written.
+                        var text = File.ReadAllLines(files[0].Path.LocalPath);
                         // The first line of a template must be a ModemType name; otherwise the
                         // load stops before any VM is touched.
                         if (!Enum.TryParse(text[0], out ModemType modemType))
@@ -1127,7 +1127,7 @@ namespace GsmConfigurator.ViewModels
                 var file = await topLevel.StorageProvider.SaveFilePickerAsync(
                     new FilePickerSaveOptions
                     {
-                        DefaultExtension = "*.tmpl",
+                        DefaultExtension = "tmpl",
                         FileTypeChoices = new[] { new FilePickerFileType("Файл шаблона") { Patterns = ["*.tmpl"] } },
                         SuggestedStartLocation = await topLevel.StorageProvider.TryGetFolderFromPathAsync(@".\Templates"),
                     }
@@ -1154,7 +1154,7 @@ namespace GsmConfigurator.ViewModels
                             GetPageFromVm(PageVm20).ToString()!
                         };
 
-                        File.WriteAllLines(file.Path.AbsolutePath, text);
+                        File.WriteAllLines(file.Path.LocalPath, text);
                     }
                 }
                 catch (Exception e)
