@@ -10,7 +10,7 @@ set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
 dir=/tmp/gsmconf
 make -C "$top/stubs" -s
-dotnet build "$top/002_GsmConfigurator" -v q -nologo
+dotnet build "$top/GsmConfigurator" -v q -nologo
 
 mkdir -p "$dir"
 rm -f "$dir/ttyUSB0" "$dir/modem"
@@ -38,5 +38,5 @@ mount --rbind "$work/dev/shm" /dev/shm
 ln -s "$dir/ttyUSB0" /dev/ttyUSB0
 cd "$top"
 LD_PRELOAD="$top/stubs/bin/libptyshim.so" LD_LIBRARY_PATH="$top/stubs/bin" \
-    dotnet 002_GsmConfigurator/bin/Debug/net10.0/GsmConfigurator.dll
+    dotnet GsmConfigurator/bin/Debug/net10.0/GsmConfigurator.dll
 NAMESPACE

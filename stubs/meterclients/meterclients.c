@@ -1,6 +1,6 @@
 /*
  * Stand-in for the vendor's native meter library (Syretec.Factory.MeterClients.dll), which
- * can't be had here. It exports only the entry points 001_SyretecMeter calls, with the Cdecl
+ * can't be had here. It exports only the entry points Syretec.Meter calls, with the Cdecl
  * signatures NativeInterface declares. There is no meter behind it: every call that a present
  * meter would answer returns 0, CreateSerialChannelContext fails when the port can't be opened,
  * and each call is written to stderr as one line, so a run shows what reached the meter.
