@@ -1,7 +1,3 @@
-using GsmConfigurator.Models;
-using MsBox.Avalonia;
-using MsBox.Avalonia.Dto;
-using MsBox.Avalonia.Enums;
 using ReactiveUI;
 
 namespace GsmConfigurator.ViewModels

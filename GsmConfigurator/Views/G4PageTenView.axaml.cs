@@ -1,13 +1,4 @@
 using Avalonia.Controls;
-using Avalonia.Platform;
-using Avalonia.Markup.Xaml;
-using Avalonia.Threading;
-using MsBox.Avalonia;
-using MsBox.Avalonia.Enums;
-using GsmConfigurator.Models;
-using Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings;
-using Avalonia.Data;
-using Avalonia;
 
 namespace GsmConfigurator.Views
 {

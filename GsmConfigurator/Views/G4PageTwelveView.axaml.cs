@@ -1,7 +1,4 @@
 using Avalonia.Controls;
-using Avalonia.Data;
-using Avalonia.Data.Core.Plugins;
-using Avalonia.Markup.Xaml.MarkupExtensions.CompiledBindings;
 
 namespace GsmConfigurator.Views
 {

@@ -1,5 +1,4 @@
 using Avalonia.Controls;
-using ReactiveUI;
 
 namespace GsmConfigurator.Views
 {
