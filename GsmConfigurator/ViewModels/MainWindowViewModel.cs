@@ -82,7 +82,7 @@ namespace GsmConfigurator.ViewModels
 
             // The connect button stays enabled while connected, since it doubles as the disconnect
             // button; it is disabled only during a connection attempt.
-            var canConn = this.WhenAnyValue(vm => vm.IsConnecting, b1 => b1 == false);
+            var canConn = this.WhenAnyValue(vm => vm.IsConnecting, isConnecting => !isConnecting);
             // Read, write and clear are enabled only in the Connected state; SetGuiState turns
             // CanAccessPages off while Busy, which stops overlapping page requests.
             var canPage = this.WhenAnyValue(vm => vm.CanAccessPages);
@@ -371,7 +371,6 @@ namespace GsmConfigurator.ViewModels
                     break;
 
                 case GuiState.Connected:
-                    ConnName = "Установить соединение";
                     ConnName = "Разорвать соединение";
                     LeftStripText = "Подключено";
                     RightStripText = Settings.ConnTabIndex switch
@@ -392,7 +391,6 @@ namespace GsmConfigurator.ViewModels
                 // Busy differs from Connected only in disabling page access and modem parameters,
                 // so no second request can start while one is in flight.
                 case GuiState.Busy:
-                    ConnName = "Установить соединение";
                     ConnName = "Разорвать соединение";
                     LeftStripText = "Подключено";
                     RightStripText = Settings.ConnTabIndex switch
@@ -449,112 +447,98 @@ namespace GsmConfigurator.ViewModels
             switch (page.ResponseNumber)
             {
                 case 0:
-                    var i0 = page as PageZero;
+                    var pageZero = page as PageZero;
 
                     // The page VMs are only created by OnModemTypeChange, so a modem type must
                     // have been chosen before any page arrives. The conditional access means a
                     // page of an unexpected class sets every field to null instead of throwing,
                     // while a missing key in Data still throws.
-                    PageVm0!.WorkMode = i0?.Data["WorkMode"];
-                    PageVm0.DataChannel = i0?.Data["DataChannel"];
-                    PageVm0.IpAddress = i0?.Data["IpAddress"];
-                    PageVm0.Port = i0?.Data["Port"];
-                    PageVm0.PingPeriod = i0?.Data["PingPeriod"];
-                    PageVm0.DeviceId = i0?.Data["DeviceId"];
-                    PageVm0.ApnLogin1 = i0?.Data["ApnLogin1"];
-                    PageVm0.ApnPassword1 = i0?.Data["ApnPassword1"];
-                    PageVm0.Apn1 = i0?.Data["Apn1"];
-                    PageVm0.ConnectionPeriod = i0?.Data["ConnectionPeriod"];
-                    PageVm0.SessionLength = i0?.Data["SessionLength"];
-                    PageVm0.SignalQuality = i0?.Data["SignalQuality"];
+                    PageVm0!.WorkMode = pageZero?.Data["WorkMode"];
+                    PageVm0.DataChannel = pageZero?.Data["DataChannel"];
+                    PageVm0.IpAddress = pageZero?.Data["IpAddress"];
+                    PageVm0.Port = pageZero?.Data["Port"];
+                    PageVm0.PingPeriod = pageZero?.Data["PingPeriod"];
+                    PageVm0.DeviceId = pageZero?.Data["DeviceId"];
+                    PageVm0.ApnLogin1 = pageZero?.Data["ApnLogin1"];
+                    PageVm0.ApnPassword1 = pageZero?.Data["ApnPassword1"];
+                    PageVm0.Apn1 = pageZero?.Data["Apn1"];
+                    PageVm0.ConnectionPeriod = pageZero?.Data["ConnectionPeriod"];
+                    PageVm0.SessionLength = pageZero?.Data["SessionLength"];
+                    PageVm0.SignalQuality = pageZero?.Data["SignalQuality"];
                     // Only the G4 and G7 page-zero VMs carry an ICCID; for G3 the key is not read
                     // at all.
                     switch (PageVm0)
                     {
                         case G4PageZeroViewModel pVm4:
-                            pVm4.Iccid = i0?.Data["Iccid"];
+                            pVm4.Iccid = pageZero?.Data["Iccid"];
                             break;
-                        default:
-                            if (PageVm0 is G7PageZeroViewModel pVm7)
-                            {
-                                pVm7.Iccid = i0?.Data["Iccid"];
-                            }
-
+                        case G7PageZeroViewModel pVm7:
+                            pVm7.Iccid = pageZero?.Data["Iccid"];
                             break;
                     }
 
-                    PageVm0.SoftwareVersion = i0?.Data["SoftwareVersion"];
+                    PageVm0.SoftwareVersion = pageZero?.Data["SoftwareVersion"];
 
                     parsedPage = 0;
                     break;
 
                 case 2:
-                    var i2 = page as PageTwo;
+                    var pageTwo = page as PageTwo;
 
-                    PageVm2!.InterfaceMode = i2?.Data["InterfaceMode"];
-                    PageVm2.MeterBaudRate = i2?.Data["MeterBaudRate"];
-                    PageVm2.MeterBits = i2?.Data["MeterBits"];
-                    PageVm2.MeterParity = i2?.Data["MeterParity"];
-                    PageVm2.MeterStopBit = i2?.Data["MeterStopBit"];
-                    PageVm2.BaudRate = i2?.Data["BaudRate"];
-                    PageVm2.SmsCenterPhoneNumber = i2?.Data["SmsCenterPhoneNumber"];
-                    PageVm2.GroupNumber = i2?.Data["GroupNumber"];
-                    PageVm2.NetworkNumberRange = i2?.Data["NetworkNumberRange"];
-                    PageVm2.ActivePacketTypes = i2?.Data["ActivePacketTypes"];
-                    PageVm2.FtpLogin = i2?.Data["FtpLogin"];
-                    PageVm2.FtpPassword = i2?.Data["FtpPassword"];
-                    PageVm2.ActivePacketPeriod = i2?.Data["ActivePacketPeriod"];
-                    PageVm2.ActivePacketNumRetries = i2?.Data["ActivePacketNumRetries"];
-                    PageVm2.ActivePacketRetryDelay = i2?.Data["ActivePacketRetryDelay"];
+                    PageVm2!.InterfaceMode = pageTwo?.Data["InterfaceMode"];
+                    PageVm2.MeterBaudRate = pageTwo?.Data["MeterBaudRate"];
+                    PageVm2.MeterBits = pageTwo?.Data["MeterBits"];
+                    PageVm2.MeterParity = pageTwo?.Data["MeterParity"];
+                    PageVm2.MeterStopBit = pageTwo?.Data["MeterStopBit"];
+                    PageVm2.BaudRate = pageTwo?.Data["BaudRate"];
+                    PageVm2.SmsCenterPhoneNumber = pageTwo?.Data["SmsCenterPhoneNumber"];
+                    PageVm2.GroupNumber = pageTwo?.Data["GroupNumber"];
+                    PageVm2.NetworkNumberRange = pageTwo?.Data["NetworkNumberRange"];
+                    PageVm2.ActivePacketTypes = pageTwo?.Data["ActivePacketTypes"];
+                    PageVm2.FtpLogin = pageTwo?.Data["FtpLogin"];
+                    PageVm2.FtpPassword = pageTwo?.Data["FtpPassword"];
+                    PageVm2.ActivePacketPeriod = pageTwo?.Data["ActivePacketPeriod"];
+                    PageVm2.ActivePacketNumRetries = pageTwo?.Data["ActivePacketNumRetries"];
+                    PageVm2.ActivePacketRetryDelay = pageTwo?.Data["ActivePacketRetryDelay"];
 
                     parsedPage = 1;
                     break;
 
                 case 4:
-                    var i4 = page as PageFour;
+                    var pageFour = page as PageFour;
 
-                    PageVm4!.OsVersion = i4?.Data["OsVersion"];
-                    PageVm4.Imei = i4?.Data["Imei"];
-                    PageVm4.WatchDogTimeout = i4?.Data["WatchDogTimeout"];
+                    PageVm4!.OsVersion = pageFour?.Data["OsVersion"];
+                    PageVm4.Imei = pageFour?.Data["Imei"];
+                    PageVm4.WatchDogTimeout = pageFour?.Data["WatchDogTimeout"];
 
                     parsedPage = 2;
                     break;
 
                 case 6:
-                    var i6 = page as PageSix;
+                    var pageSix = page as PageSix;
 
-                    PageVm6!.RequestDelay = i6?.Data["RequestDelay"];
-                    PageVm6.AnswerTimeout = i6?.Data["AnswerTimeout"];
-                    PageVm6.AnswerDelay = i6?.Data["AnswerDelay"];
-                    PageVm6.GprsActivationNumber = i6?.Data["GprsActivationNumber"];
-                    PageVm6.PinCode = i6?.Data["PinCode"];
+                    PageVm6!.RequestDelay = pageSix?.Data["RequestDelay"];
+                    PageVm6.AnswerTimeout = pageSix?.Data["AnswerTimeout"];
+                    PageVm6.AnswerDelay = pageSix?.Data["AnswerDelay"];
+                    PageVm6.GprsActivationNumber = pageSix?.Data["GprsActivationNumber"];
+                    PageVm6.PinCode = pageSix?.Data["PinCode"];
                     // The G3 page six carries MQTT fields, G4 and G7 carry network priority and
                     // status instead; reading a key the page type lacks would fail, so each branch
                     // touches only its own keys.
                     switch (PageVm6)
                     {
                         case GPageSixViewModel pVm:
-                            pVm.MqttIpAddress = i6?.Data["MqttIpAddress"];
-                            pVm.MqttPort = i6?.Data["MqttPort"];
-                            pVm.MqttTopic = i6?.Data["MqttTopic"];
+                            pVm.MqttIpAddress = pageSix?.Data["MqttIpAddress"];
+                            pVm.MqttPort = pageSix?.Data["MqttPort"];
+                            pVm.MqttTopic = pageSix?.Data["MqttTopic"];
                             break;
-                        default:
-                            switch (PageVm6)
-                            {
-                                case G4PageSixViewModel pVm4:
-                                    pVm4.NetworkPriority = i6?.Data["NetworkPriority"];
-                                    pVm4.NetworkStatus = i6?.Data["NetworkStatus"];
-                                    break;
-                                default:
-                                    if (PageVm6 is G7PageSixViewModel pVm7)
-                                    {
-                                        pVm7.NetworkPriority = i6?.Data["NetworkPriority"];
-                                        pVm7.NetworkStatus = i6?.Data["NetworkStatus"];
-                                    }
-
-                                    break;
-                            }
-
+                        case G4PageSixViewModel pVm4:
+                            pVm4.NetworkPriority = pageSix?.Data["NetworkPriority"];
+                            pVm4.NetworkStatus = pageSix?.Data["NetworkStatus"];
+                            break;
+                        case G7PageSixViewModel pVm7:
+                            pVm7.NetworkPriority = pageSix?.Data["NetworkPriority"];
+                            pVm7.NetworkStatus = pageSix?.Data["NetworkStatus"];
                             break;
                     }
 
@@ -562,63 +546,63 @@ namespace GsmConfigurator.ViewModels
                     break;
 
                 case 8:
-                    var i8 = page as PageEight;
+                    var pageEight = page as PageEight;
 
-                    PageVm8!.AuthType = i8?.Data["AuthType"];
-                    PageVm8.ReserveMode = i8?.Data["ReserveMode"];
-                    PageVm8.IpAddress2 = i8?.Data["IpAddress2"];
-                    PageVm8.Port2 = i8?.Data["Port2"];
-                    PageVm8.IpAddress3 = i8?.Data["IpAddress3"];
-                    PageVm8.Port3 = i8?.Data["Port3"];
-                    PageVm8.IpAddress4 = i8?.Data["IpAddress4"];
-                    PageVm8.Port4 = i8?.Data["Port4"];
-                    PageVm8.IpAddress5 = i8?.Data["IpAddress5"];
-                    PageVm8.Port5 = i8?.Data["Port5"];
-                    PageVm8.CurrentConnections = i8?.Data["CurrentConnections"];
+                    PageVm8!.AuthType = pageEight?.Data["AuthType"];
+                    PageVm8.ReserveMode = pageEight?.Data["ReserveMode"];
+                    PageVm8.IpAddress2 = pageEight?.Data["IpAddress2"];
+                    PageVm8.Port2 = pageEight?.Data["Port2"];
+                    PageVm8.IpAddress3 = pageEight?.Data["IpAddress3"];
+                    PageVm8.Port3 = pageEight?.Data["Port3"];
+                    PageVm8.IpAddress4 = pageEight?.Data["IpAddress4"];
+                    PageVm8.Port4 = pageEight?.Data["Port4"];
+                    PageVm8.IpAddress5 = pageEight?.Data["IpAddress5"];
+                    PageVm8.Port5 = pageEight?.Data["Port5"];
+                    PageVm8.CurrentConnections = pageEight?.Data["CurrentConnections"];
 
                     parsedPage = 4;
                     break;
 
                 case 10:
-                    var i10 = page as PageTen;
+                    var pageTen = page as PageTen;
 
-                    PageVm10!.AdminPassword = i10?.Data["AdminPassword"];
-                    PageVm10.UserPassword = i10?.Data["UserPassword"];
-                    PageVm10.AllowedSim1 = i10?.Data["AllowedSim1"];
-                    PageVm10.AllowedSim2 = i10?.Data["AllowedSim2"];
-                    PageVm10.AllowedSim3 = i10?.Data["AllowedSim3"];
+                    PageVm10!.AdminPassword = pageTen?.Data["AdminPassword"];
+                    PageVm10.UserPassword = pageTen?.Data["UserPassword"];
+                    PageVm10.AllowedSim1 = pageTen?.Data["AllowedSim1"];
+                    PageVm10.AllowedSim2 = pageTen?.Data["AllowedSim2"];
+                    PageVm10.AllowedSim3 = pageTen?.Data["AllowedSim3"];
 
                     parsedPage = 5;
                     break;
 
                 case 12:
-                    var i12 = page as PageTwelve;
+                    var pageTwelve = page as PageTwelve;
 
-                    PageVm12!.Apn2 = i12?.Data["Apn2"];
-                    PageVm12.ApnLogin2 = i12?.Data["ApnLogin2"];
-                    PageVm12.ApnPassword2 = i12?.Data["ApnPassword2"];
-                    PageVm12.Apn3 = i12?.Data["Apn3"];
-                    PageVm12.ApnLogin3 = i12?.Data["ApnLogin3"];
-                    PageVm12.ApnPassword3 = i12?.Data["ApnPassword3"];
-                    PageVm12.Apn4 = i12?.Data["Apn4"];
-                    PageVm12.ApnLogin4 = i12?.Data["ApnLogin4"];
-                    PageVm12.ApnPassword4 = i12?.Data["ApnPassword4"];
-                    PageVm12.Apn5 = i12?.Data["Apn5"];
-                    PageVm12.ApnLogin5 = i12?.Data["ApnLogin5"];
-                    PageVm12.ApnPassword5 = i12?.Data["ApnPassword5"];
-                    PageVm12.Apn6 = i12?.Data["Apn6"];
-                    PageVm12.ApnLogin6 = i12?.Data["ApnLogin6"];
-                    PageVm12.ApnPassword6 = i12?.Data["ApnPassword6"];
-                    PageVm12.CurrentApn = i12?.Data["CurrentApn"];
+                    PageVm12!.Apn2 = pageTwelve?.Data["Apn2"];
+                    PageVm12.ApnLogin2 = pageTwelve?.Data["ApnLogin2"];
+                    PageVm12.ApnPassword2 = pageTwelve?.Data["ApnPassword2"];
+                    PageVm12.Apn3 = pageTwelve?.Data["Apn3"];
+                    PageVm12.ApnLogin3 = pageTwelve?.Data["ApnLogin3"];
+                    PageVm12.ApnPassword3 = pageTwelve?.Data["ApnPassword3"];
+                    PageVm12.Apn4 = pageTwelve?.Data["Apn4"];
+                    PageVm12.ApnLogin4 = pageTwelve?.Data["ApnLogin4"];
+                    PageVm12.ApnPassword4 = pageTwelve?.Data["ApnPassword4"];
+                    PageVm12.Apn5 = pageTwelve?.Data["Apn5"];
+                    PageVm12.ApnLogin5 = pageTwelve?.Data["ApnLogin5"];
+                    PageVm12.ApnPassword5 = pageTwelve?.Data["ApnPassword5"];
+                    PageVm12.Apn6 = pageTwelve?.Data["Apn6"];
+                    PageVm12.ApnLogin6 = pageTwelve?.Data["ApnLogin6"];
+                    PageVm12.ApnPassword6 = pageTwelve?.Data["ApnPassword6"];
+                    PageVm12.CurrentApn = pageTwelve?.Data["CurrentApn"];
 
                     parsedPage = 6;
                     break;
 
                 case 20:
-                    var i20 = page as PageTwenty;
+                    var pageTwenty = page as PageTwenty;
 
-                    PageVm20!.SerialNumber = i20?.Data["SerialNumber"];
-                    PageVm20.Model = i20?.Data["Model"];
+                    PageVm20!.SerialNumber = pageTwenty?.Data["SerialNumber"];
+                    PageVm20.Model = pageTwenty?.Data["Model"];
                     
                     parsedPage = 7;
                     break;
@@ -1198,6 +1182,9 @@ namespace GsmConfigurator.ViewModels
                 // while the transport gets the four digits.
                 LogData += DateTime.Now.ToString("HH:mm:ss.fff --> ") + req.Insert(3, passwordHidden) + Environment.NewLine;
 
+                // Password written into the request after the three-character prefix; an
+                // empty or null password leaves the request unchanged, since inserting
+                // null or "" adds nothing.
                 await Task.Factory.StartNew(
                     () => _transportLayer.SendData(req.Insert(3, Settings.ModemPassword))
                 );
@@ -1349,9 +1336,6 @@ namespace GsmConfigurator.ViewModels
                         PageVm2 = new GPageTwoViewModel();
                         PageVm4 = new GPageFourViewModel();
                         PageVm6 = new GPageSixViewModel();
-                        // Password written into the request after the three-character prefix; an
-                        // empty or null password leaves the request unchanged, since inserting
-                        // null or "" adds nothing.
                         PageVm8 = new GPageEightViewModel();
                         PageVm10 = new GPageTenViewModel();
                         PageVm12 = new GPageTwelveViewModel();
