@@ -3,7 +3,7 @@ using System;
 namespace GsmConfigurator.Models
 {
     /// <summary>
-    /// Carries one reply line from the modem to subscribers of MeterLayer.DataReceived.
+    /// Carries one reply line from the modem to subscribers of a transport layer's DataReceived.
     /// </summary>
     class DataReceivedEventArgs : EventArgs
     {

@@ -87,7 +87,7 @@ namespace GsmConfigurator.Models
             // open the same port name.
             this._meter.Disconnect();
 
-            Syretec.Meter.MeterFactory.FreeSerialPort((uint)0);
+            Syretec.Meter.MeterFactory.FreeSerialPort(0);
 
             this._serialPort = new SerialPort(this._serialPortName);
             this._serialPort.Open();
